@@ -79,7 +79,7 @@ namespace WebUI.Buttons.Tests
 			Assert.Null(button.Appearance.GetCustomRule(0));
 		}
 
-		internal static ButtonAppearance Filled()
+		static ButtonAppearance Filled()
 		{
 			ButtonAppearance appearance = new WebButtonBase().Appearance;
 			appearance.ContentShift = ButtonContentShiftType.Up;
