@@ -205,7 +205,7 @@ namespace Infragistics.WebUI.WebControls.Buttons
 		{
 			return
 				ShouldSerializeImage() ||
-				Infragistics.WebUI.Shared.Style.HasData(style, true) ||
+				Shared.Style.HasData(style, true) ||
 				ShouldSerializeInnerBorder() ||
 				ContentShift != ButtonContentShiftType.NotSet;
 		}
@@ -338,7 +338,7 @@ namespace Infragistics.WebUI.WebControls.Buttons
 			{
 				// A bare state means only the bag was saved; SaveViewState returns it unwrapped
 				// when the other parts are null.
-				if (savedState is object[] == false)
+				if (!(savedState is object[]))
 					((IStateManager)ViewState).LoadViewState(savedState);
 				else
 				{
@@ -378,7 +378,7 @@ namespace Infragistics.WebUI.WebControls.Buttons
 			while (num-->0 && ar[num] == null) ;
 
 			if (num <= 0)
-				return (object)(ar[0]);
+				return ar[0];
 			
 			// The length is one past the last slot that is not null.
 			object[] ar2 = new object[++num];

@@ -289,7 +289,7 @@ namespace Infragistics.WebUI.WebControls.Buttons
 				if (viewState == null)
 				{
 					viewState = new StateBag(false);
-					if (isTrackingViewState == true) 
+					if (isTrackingViewState) 
 						((IStateManager)viewState).TrackViewState();
 				}
 				return viewState;
