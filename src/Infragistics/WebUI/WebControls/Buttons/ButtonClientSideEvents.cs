@@ -42,9 +42,9 @@ namespace Infragistics.WebUI.WebControls.Buttons
 		/// <summary>
 		/// Starts tracking at once when the owner already tracks, so the values set next are saved.
 		/// </summary>
-		internal ButtonClientSideEvents(bool isTrack)
+		internal ButtonClientSideEvents(bool trackViewState)
 		{
-			if (isTrack) 
+			if (trackViewState) 
 				((IStateManager)this).TrackViewState();
 		}
 
